@@ -6,7 +6,8 @@ public class CoinsCheat : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        CurrencyManager.gameCurrency += coinsToAdd;
+        CurrencyManager.UpdateCurrency();
     }
 
     // Update is called once per frame

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyHealth : MonoBehaviour
+{
+    public int currentHealth = 100;
+}
