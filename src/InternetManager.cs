@@ -8,7 +8,8 @@ public class InternetManager : MonoBehaviour
 
     void Update()
     {
-        isInternetAvailable1 = Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork;
-        isInternetAvailable2 = Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork;
+        NetworkReachability reachability = Application.internetReachability;
+        isInternetAvailable1 = reachability == NetworkReachability.ReachableViaCarrierDataNetwork;
+        isInternetAvailable2 = reachability == NetworkReachability.ReachableViaLocalAreaNetwork;
     }
 }
