@@ -1,5 +1,4 @@
-// The host's part: builds in code the scene that a Unity scene would hold, with the game's components wired as the game
-// wires them, runs its frames on the engine stand-in and prints what came of it.
+// The host's part: builds in code the scene that a Unity scene would hold, runs its frames and prints what came of it.
 using System;
 using UnityEngine;
 using UnityEngine.Events;

@@ -23,7 +23,7 @@ public class CameraFollow : MonoBehaviour {
 
         if (followRotation == true)
         {
-            transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, Mathf.Lerp(transform.rotation.eulerAngles.y, target.rotation.eulerAngles.y, Time.deltaTime * smoothRot), transform.rotation.eulerAngles.z);
+            transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, Mathf.LerpAngle(transform.rotation.eulerAngles.y, target.rotation.eulerAngles.y, Time.deltaTime * smoothRot), transform.rotation.eulerAngles.z);
         }
 
         if (rotateOnInput == true)

@@ -8,7 +8,7 @@ public class CurrencyText : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Timing.RunCoroutine(_CheckPlayerCoins());
+        Timing.RunCoroutine(_CheckPlayerCoins().CancelWith(gameObject));
     }
 
     /// <summary>
@@ -23,7 +23,7 @@ public class CurrencyText : MonoBehaviour
                 gameObject.GetComponent<UnityEngine.UI.Text>().text = "$" + CurrencyManager.gameCurrency.ToString();
             }
             yield return Timing.WaitForSeconds(2f);
-            Timing.RunCoroutine(_CheckPlayerCoins());
+            Timing.RunCoroutine(_CheckPlayerCoins().CancelWith(gameObject));
 
     }
 }

@@ -25,7 +25,7 @@ public class MineEnemyMovement : Pathfinding
     void Start()
     {
       
-        // The path is computed before the loop starts; the loop moves only while Path has points.
+        // The path is computed before the loop starts; the loop finds a new one whenever it runs out.
         FindPath(transform.position, player.position);
         Timing.RunCoroutine(_MoveEnemy().CancelWith(gameObject));
     }
@@ -43,6 +43,10 @@ public class MineEnemyMovement : Pathfinding
                 if (Path.Count > 0)
                 {
                     Move();
+                }
+                else
+                {
+                    FindPath(transform.position, player.position);
                 }
             }
             else

@@ -186,6 +186,7 @@ namespace UnityEngine
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+        public static float LerpAngle(float a, float b, float t) => a + (((b - a) % 360f + 540f) % 360f - 180f) * Clamp01(t);
         public static float Atan(float f) => MathF.Atan(f);
         public static float Tan(float f) => MathF.Tan(f);
         public static int RoundToInt(float f) => (int)MathF.Round(f);

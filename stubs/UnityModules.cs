@@ -202,7 +202,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.SceneManagement
 {
-    // MineGamePlayManager imports this namespace and calls nothing of it.
+    // Imported, never called.
     public static class SceneManager
     {
     }

@@ -32,6 +32,9 @@ public class ChaseTests : SceneTest
             Assert.False(MathF.Abs(at.x) < 0.5f && MathF.Abs(at.z) < 3.5f, "in the wall at " + at);
         }
         AssertNear(player.transform.position, enemy.transform.position);
+        player.transform.position = new Vector3(6f, 0f, 3f);
+        Engine.Run(1f);
+        AssertNear(player.transform.position, enemy.transform.position);
     }
 
     [Fact]

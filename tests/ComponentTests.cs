@@ -107,6 +107,12 @@ public class ComponentTests : SceneTest
         Input.heldKeys.Add(KeyCode.Q);
         Engine.Run(0.2f);
         Assert.Equal(65f, camera.transform.eulerAngles.y, 0.1);
+        camera.rotateOnInput = false;
+        camera.followRotation = true;
+        camera.transform.rotation = Quaternion.Euler(0f, 350f, 0f);
+        camera.target.rotation = Quaternion.Euler(0f, 10f, 0f);
+        Engine.Run(0.02f);
+        Assert.Equal(352f, camera.transform.eulerAngles.y, 0.1);
     }
 
     [Fact]
@@ -150,12 +156,14 @@ public class ComponentTests : SceneTest
     [Fact]
     public void FollowTransformSelectAxis_follows_the_tagged_target_on_its_axes_and_clamps_its_rotation()
     {
+        var follower = Make<FollowTransformSelectAxis>();
+        follower.targetTag = "Car";
+        follower.applyOffset = true;
+        Engine.Run(0.02f);
         var car = new GameObject("Car") { tag = "Car" }.transform;
         car.position = new Vector3(4f, 2f, 6f);
         car.rotation = Quaternion.Euler(0f, 90f, 0f);
-        var follower = Make<FollowTransformSelectAxis>();
         follower.transform.position = new Vector3(0f, 7f, 0f);
-        follower.targetTag = "Car";
         follower.myAxis = FollowTransformSelectAxis.FollowAxis.axisXZ;
         follower.offset = new Vector3(1f, 1f, 1f);
         follower.rotationDamping = 5f;
