@@ -39,7 +39,7 @@ public class FollowTransformSelectAxis : MonoBehaviour
     {
         if (!targetTransform)
         {
-            targetTransform = GameObject.FindWithTag(targetTag)?.gameObject.transform;
+            targetTransform = GameObject.FindWithTag(targetTag)?.transform;
         }
         // The offset is taken from the placed positions at Start; otherwise the offset set in the
         // inspector is used.
@@ -90,7 +90,7 @@ public class FollowTransformSelectAxis : MonoBehaviour
         else
         {
             // While no target is set, the tag lookup is retried every frame.
-            targetTransform = GameObject.FindWithTag(targetTag)?.gameObject.transform;
+            targetTransform = GameObject.FindWithTag(targetTag)?.transform;
         }
 
     }
