@@ -81,7 +81,7 @@ public class FollowTransformSelectAxis : MonoBehaviour
 
             }
             Quaternion wantedRotation = Quaternion.Euler(targetTransform.eulerAngles.x, targetTransform.eulerAngles.y, targetTransform.eulerAngles.z);
-            wantedRotation = ClampRotationAroundXAxis(wantedRotation);
+            wantedRotation = ClampRotation(wantedRotation);
             // The Lerp fraction is deltaTime times damping: damping 5 at 60 fps covers about 8% of
             // the remaining rotation each frame.
             transform.rotation = Quaternion.Lerp(transform.rotation, wantedRotation, Time.deltaTime * rotationDamping);
@@ -99,7 +99,7 @@ public class FollowTransformSelectAxis : MonoBehaviour
     /// and then rebuilt, with w left at 1. For example, 60 degrees about X gives q.x = tan(30) ≈
     /// 0.577.
     /// </summary>
-    Quaternion ClampRotationAroundXAxis(Quaternion q)
+    Quaternion ClampRotation(Quaternion q)
     {
         q.x /= q.w;
         q.y /= q.w;
