@@ -32,7 +32,7 @@ public class GameOfflineWarning : MonoBehaviour {
                 Destroy(this.gameObject);
                 enabled = false;
             }
-            else if (InternetManager.isInternetAvailable1 || InternetManager.isInternetAvailable2)
+            else if (InternetManager.isInternetAvailableViaCarrier || InternetManager.isInternetAvailableViaLocalArea)
             {
                 // Either internet flag being true counts as online.
                 canPlay = true;

@@ -10,11 +10,11 @@ public class VisitSite : MonoBehaviour {
     public void OpenURL()
     {
         // Either connectivity flag opens the page; when both are false, nothing happens.
-        if (InternetManager.isInternetAvailable1 )
+        if (InternetManager.isInternetAvailableViaCarrier )
         {
             Application.OpenURL(socialURL);
         }
-        else if(InternetManager.isInternetAvailable2)
+        else if(InternetManager.isInternetAvailableViaLocalArea)
         {
             Application.OpenURL(socialURL);
         }
